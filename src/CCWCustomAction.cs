@@ -62,10 +62,10 @@ namespace CCWCustomAction
             
             ProcessStartInfo procInfo=new ProcessStartInfo();
 
-            // The runtime directory ends with a separator. Using it picks the RegAsm that matches
+            // Using the runtime directory picks the RegAsm that matches
             // the running CLR version and bitness.
             string runtimeDir=RuntimeEnvironment.GetRuntimeDirectory();
-            strFileName=runtimeDir + "regasm.exe";
+            strFileName=System.IO.Path.Combine(runtimeDir, "regasm.exe");
             // If the installer passes no "pathname", the concatenation below treats null as empty
             // and RegAsm is given just "AgtPBAPI.dll".
             strInstall =Context.Parameters["pathname"];
