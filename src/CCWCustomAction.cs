@@ -80,8 +80,16 @@ namespace CCWCustomAction
             procInfo.UseShellExecute = false;
             procInfo.RedirectStandardOutput =true;
             procInfo.FileName= strFileName;
-            // The install continues without waiting for RegAsm to exit or reading its exit code.
-            Process.Start(procInfo);
+            // RegAsm's output is read so a full pipe cannot block it, and its failure fails the install.
+            using (Process proc=Process.Start(procInfo))
+            {
+                string strOutput=proc.StandardOutput.ReadToEnd();
+                proc.WaitForExit();
+                if (proc.ExitCode != 0)
+                {
+                    throw new InstallException("RegAsm exited with code " + proc.ExitCode + ". " + strOutput);
+                }
+            }
       }
     }
 }
