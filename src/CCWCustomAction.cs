@@ -64,8 +64,7 @@ namespace CCWCustomAction
 
             // Using the runtime directory picks the RegAsm that matches
             // the running CLR version and bitness.
-            string runtimeDir=RuntimeEnvironment.GetRuntimeDirectory();
-            strFileName=System.IO.Path.Combine(runtimeDir, "regasm.exe");
+            strFileName=System.IO.Path.Combine(RuntimeEnvironment.GetRuntimeDirectory(), "regasm.exe");
             // If the installer passes no "pathname", the concatenation below treats null as empty
             // and RegAsm is given just "AgtPBAPI.dll".
             strInstall =Context.Parameters["pathname"];
